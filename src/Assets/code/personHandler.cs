@@ -96,9 +96,9 @@ public class personHandler : MonoBehaviour
 
     public int stealCash()
     {
-        int temp = cash;
+        int amount = cash;
         cash = 0;
-        return temp;
+        return amount;
     }
 
     private void PickPocketAttempt()

@@ -33,9 +33,9 @@ public class theftLogic : MonoBehaviour
             }
             else
             {
-                int temp = personHandler.stealCash();
-                GlobalStorage.Cash += temp;
-                canvasGUI.GetComponent<uiHandler>().showAmountStolen(temp);
+                int amount = personHandler.stealCash();
+                GlobalStorage.Cash += amount;
+                canvasGUI.GetComponent<uiHandler>().showAmountStolen(amount);
                 didPickpocket = true;
             }
         }
