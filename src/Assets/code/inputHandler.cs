@@ -50,8 +50,6 @@ public class inputHandler : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector2 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        GetComponent<SpriteRenderer>().bounds.Contains(mousePosition);
         if (Input.GetButton("Fire1"))
         {
             moveTarget = new Vector2(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y);
